@@ -2,6 +2,10 @@ using System;
 
 namespace Autodesk.Revit.DocumentExtensions
 {
+    public interface IDocumentService
+    {
+    }
+
     public interface IExtendedDocumentDataAccessor
     {
         TData GetOrAddData<TData>(Guid modelGuid, string dataKey, Func<string, TData> createData) where TData : class;
