@@ -11,7 +11,7 @@ namespace Autodesk.Revit.ApplicationServices
     /// </summary>
     public class Application
     {
-        private readonly List<object> mExtendedApiServices = new List<object>();
+        private readonly List<object> mExtendedApiServices = new List<object> { new DocumentEventingService() };
 
         public TService GetExtendedApiService<TService>()
         {
